@@ -1,0 +1,123 @@
+/*
+ * Wraps a native project pointer, exposes it to other wrapper classes, and declares progress
+ * events for the calculate, generate, upload and clear-links operations. The constructor stores
+ * the pointer and registers ProcessEvent through a new Event, with this project as owner.
+ * SetDisposed clears the stored pointer without releasing anything, so WrappedProject returns null
+ * from then on. The four-argument LinkObject forwards to the five-argument overload with a fixed
+ * last argument.
+ */
+using System;
+
+namespace Belrilor.BrickInterop.CanOpen
+{
+    #region predefined classes/structs
+    #endregion
+
+    /// <summary>
+    /// Wrapper class for ICoBrProject interface of the Brick Interopability Toolkit.
+    /// </summary>
+    public partial class Project : IDisposable
+    {
+        #region constructurs / destructor
+
+        internal unsafe Project(ICoBrProject* project)
+        {
+            this.cProject = project;
+            this.mEventMap = new Event(new EventHandler<NotificationEventArgs>(this.ProcessEvent), this);
+        }
+        #endregion
+
+        #region predefined methods
+        /// <summary>
+        /// The producer node and object come first, then the consumer node and object, matching the
+        /// order of the ObjectLink fields; the fifth argument is always the byte 255.
+        /// </summary>
+        public void LinkObject(UInt32 aProdNodeID, ObjectIndex aProdObj, UInt32 aConsNodeID, ObjectIndex aConsObj)
+        {
+            LinkObject(aProdNodeID, aProdObj, aConsNodeID, aConsObj, (Byte)255);
+        }
+        #endregion
+
+        #region Project entity specific methods
+        /// <summary>
+        /// Progress of methodCalculate had been made.
+        /// Get the progress in percent.
+        /// </summary>
+        public event EventHandler<ProgressEventArgs> CalculateProgress;
+        /// <summary>
+        /// Progress of methodGenerate had been made.
+        /// Get the progress in percent.
+        /// </summary>
+        public event EventHandler<ProgressEventArgs> GenerateProgress;
+        /// <summary>
+        /// Progress of methodUpload had been made.
+        /// Get the progress in percent.
+        /// </summary>
+        public event EventHandler<ProgressEventArgs> UploadProgress;
+        /// <summary>
+        /// Progress of methodClearLinks had been made.
+        /// Get the progress in percent.
+        /// </summary>
+        public event EventHandler<ProgressEventArgs> ClearLinksProgress;
+
+        /// <summary>
+        /// Callers get the raw pointer and must handle null once SetDisposed has been called.
+        /// </summary>
+        internal unsafe ICoBrProject* WrappedProject
+        {
+            get
+            {
+                return cProject;
+            }
+        }
+
+        /// <summary>
+        /// Do not attempt to Dispose the cProject pointer as it is no longer valid.
+        /// Just set the local pointer to NULL and let the using method handle the
+        /// fatal consequences.
+        /// </summary>
+        internal unsafe void SetDisposed()
+        {
+            // Only the field is cleared; nothing is released, and later reads through
+            // WrappedProject see null.
+            cProject = null;
+        }
+        #endregion
+
+        #region CoBrProject entity specific members
+        private unsafe ICoBrProject* cProject;//it is up to the project to dispose CoBrProject
+        private Event mEventMap;
+        #endregion
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// Nothing is done when disposing is false, so Cleanup runs only through Dispose().
+        /// </summary>
+        protected virtual void Dispose(Boolean disposing)
+        {
+            if (disposing)
+            {
+                Cleanup();
+            }
+        }
+
+        /// <summary>
+        /// Disposes this instance.
+        /// </summary>
+        /// <see cref="IDisposable.Dispose">IDisposable.Dispose</see>
+        public void Dispose()
+        {
+            Dispose(true);
+
+            // This object will be cleaned up by the Dispose method. 
+            // Therefore, you should call GC.SupressFinalize to 
+            // take this object off the finalization queue
+            // and prevent finalization code for this object
+            // from executing a second time.
+            GC.SuppressFinalize(this);
+        }
+
+        #endregion
+    }
+}
