@@ -37,12 +37,31 @@ namespace Belrilor.BrickInterop.CanOpen
         #region predefined methods
         #endregion
 
+        #region constructurs / destructor
+
+        internal unsafe CatalogServer(ICoBrCatalogServer* CatalogServer)
+        {
+            this.cCatalogServer = CatalogServer;
+            this.mEventMap = new Event(new EventHandler<NotificationEventArgs>(this.ProcessEvent), this);
+        }
+        #endregion
+
         #region CatalogServer entity specific methods
         /// <summary>
         /// Progress of methodAddDevice had been made.
         /// Get the progress in percent.
         /// </summary>
         public event EventHandler<ProgressEventArgs> AddDeviceProgress;
+
+        /// <summary>
+        /// Imports the device description (EDS) aFileName into the catalog.
+        /// </summary>
+        public unsafe ImportedDevice AddDevice(String aFileName)
+        {
+            ICoBrImportedDevice* device;
+            ErrorTranslator.HRESULTtoException(cCatalogServer->AddDevice(aFileName, mEventMap.GetNotification(), out device));
+            return new ImportedDevice(device);
+        }
         #endregion
 
         #region CoBrCatalogServer entity specific members
@@ -51,6 +70,14 @@ namespace Belrilor.BrickInterop.CanOpen
         #endregion
 
         #region IDisposable Members
+
+        /// <summary>
+        /// Releases the catalog's Event; the native catalog stays, as it is up to the project to dispose it.
+        /// </summary>
+        private void Cleanup()
+        {
+            mEventMap.Dispose();
+        }
 
         /// <summary>
         /// Nothing is done when disposing is false, so cleanup happens only through Dispose().

@@ -39,6 +39,17 @@ namespace Belrilor.BrickInterop.CanOpen
         #region IDisposable Members
 
         /// <summary>
+        /// Drops the native error list when disposing; it is up to the project to dispose it.
+        /// </summary>
+        protected virtual unsafe void Dispose(Boolean disposing)
+        {
+            if (disposing)
+            {
+                cErrorList = null;
+            }
+        }
+
+        /// <summary>
         /// Disposes this instance.
         /// </summary>
         /// <see cref="IDisposable.Dispose">IDisposable.Dispose</see>

@@ -93,6 +93,16 @@ namespace Belrilor.BrickInterop.CanOpen
         /// Get the progress in percent.
         /// </summary>
         public event EventHandler<ProgressEventArgs> GetObjectListProgress;
+
+        /// <summary>
+        /// Gets the device's objects in the areas that aKind selects.
+        /// </summary>
+        public unsafe ObjectIndex[] GetObjectList(ObjectKind aKind)
+        {
+            ObjectIndex[] objects;
+            ErrorTranslator.HRESULTtoException(cImportedDevice->GetObjectList(aKind, mEventMap.GetNotification(), out objects));
+            return objects;
+        }
         #endregion
 
         #region CoBrImportedDevice entity specific members
@@ -103,6 +113,14 @@ namespace Belrilor.BrickInterop.CanOpen
         #endregion
 
         #region IDisposable Members
+
+        /// <summary>
+        /// Releases the device's Event; the native device stays, as it is up to the project to dispose it.
+        /// </summary>
+        private void Cleanup()
+        {
+            mEventMap.Dispose();
+        }
 
         /// <summary>
         /// When disposing is false nothing happens, so Cleanup runs only through Dispose().

@@ -54,6 +54,16 @@ namespace Belrilor.BrickInterop.CanOpen
         /// Get the progress in percent.
         /// </summary>
         public event EventHandler<ProgressEventArgs> GetObjectListProgress;
+
+        /// <summary>
+        /// Gets the node's objects in the areas that aKind selects.
+        /// </summary>
+        public unsafe ObjectIndex[] GetObjectList(ObjectKind aKind)
+        {
+            ObjectIndex[] objects;
+            ErrorTranslator.HRESULTtoException(cNode->GetObjectList(aKind, mEventMap.GetNotification(), out objects));
+            return objects;
+        }
         #endregion
 
         #region CoBrNode entity specific members
@@ -62,6 +72,14 @@ namespace Belrilor.BrickInterop.CanOpen
         #endregion
 
         #region IDisposable Members
+
+        /// <summary>
+        /// Releases the node's Event; the native node stays, as it is up to the project to dispose it.
+        /// </summary>
+        private void Cleanup()
+        {
+            mEventMap.Dispose();
+        }
 
         /// <summary>
         /// Nothing is done when disposing is false, so Cleanup runs only through Dispose().

@@ -64,6 +64,42 @@ namespace Belrilor.BrickInterop.CanOpen
 	}
 
 	/// <summary>
+	/// Native notification block that the toolkit reports through: the key the event map sorts by
+	/// and the callback that Notify calls.
+	/// </summary>
+	internal unsafe struct Notification
+	{
+		/// <summary>
+		/// Fills the block at p in place with aCallback and a key that no other Notification has.
+		/// </summary>
+		public static Notification* Create(Notification* p, delegate*<Notification*, IUnknown*, tagNotificationKind, tagVARIANT, void> aCallback)
+		{
+			p->dwUnused1 = Interlocked.Increment(ref mLastKey);
+			p->mCallback = aCallback;
+			return p;
+		}
+
+		/// <summary>
+		/// Called by the toolkit to report a notification; calls the callback with this block's
+		/// own address.
+		/// </summary>
+		public void Notify(IUnknown* pSender, tagNotificationKind eNotificationKind, tagVARIANT vParam)
+		{
+			fixed(Notification* self = &this)
+			{
+				mCallback(self, pSender, eNotificationKind, vParam);
+			}
+		}
+
+		/// <summary>
+		/// Key of the notification in the event map.
+		/// </summary>
+		public UInt32 dwUnused1;
+		private delegate*<Notification*, IUnknown*, tagNotificationKind, tagVARIANT, void> mCallback;
+		private static UInt32 mLastKey = 0;
+	}
+
+	/// <summary>
 	/// Class used for maps of events.
 	/// </summary>
 	internal class EventMapEntry : IComparable
@@ -194,6 +230,36 @@ namespace Belrilor.BrickInterop.CanOpen
 			}
 		}
 
+		/// <summary>
+		/// Callback of every Notification block: hands the notification to the managed callback
+		/// of the Event that owns the block; a notifier that is not in the map is ignored.
+		/// </summary>
+		unsafe private static void GlobalCallback(Notification* pNotifier, IUnknown* pSender, tagNotificationKind eNotificationKind, tagVARIANT vParam)
+		{
+			EventMapEntry entry = null;
+			try
+			{
+				Monitor.Enter(mMap);
+
+				Int32 index = mMap.BinarySearch(new EventMapEntry(pNotifier));
+				if(index >= 0)
+				{
+					entry = mMap[index];
+				}
+			}
+			finally
+			{
+				Monitor.Exit(mMap);
+			}
+
+			if(entry != null)
+			{
+				// 19 is VT_UI4, the type the toolkit sends the progress in percent as.
+				Object data = (vParam.vt == 19) ? (Object)vParam.ulVal : null;
+				entry.ManagedCallback(entry.Parent, new NotificationEventArgs((NotificationKind)eNotificationKind, data));
+			}
+		}
+
 		#endregion
     
 		/// <summary>
@@ -269,9 +335,45 @@ namespace Belrilor.BrickInterop.CanOpen
 			return mNotification;
 		}
 
+		~Event()
+		{
+			InternalFinalize();
+		}
+
 		private void InternalFinalize()
 		{
 			Cleanup(); 
+		}
+
+		/// <summary>
+		/// Runs once: removes this Event's entry from the map and frees its notification block, so
+		/// the owner gets no more notifications.
+		/// </summary>
+		unsafe private void Cleanup()
+		{
+			if(mDisposed || mNotification == null)
+			{
+				return;
+			}
+
+			try
+			{
+				Monitor.Enter(mMap);
+
+				Int32 index = mMap.BinarySearch(new EventMapEntry(mNotification));
+				if(index >= 0)
+				{
+					mMap.RemoveAt(index);
+				}
+				--mInstanceCounter;
+			}
+			finally
+			{
+				Monitor.Exit(mMap);
+			}
+
+			Marshal.FreeHGlobal((IntPtr)mNotification);
+			mDisposed = true;
 		}
     
     

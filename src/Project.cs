@@ -18,6 +18,27 @@ namespace Belrilor.BrickInterop.CanOpen
     /// </summary>
     public partial class Project : IDisposable
     {
+        /// <summary>
+        /// Callback function for the events of CoBrProject.
+        /// </summary>
+        private void ProcessEvent(object sender, NotificationEventArgs e)
+        {
+            EventHandler<ProgressEventArgs> progress = null;
+            switch (e.Kind)
+            {
+                case NotificationKind.nkCalculateProgress: progress = CalculateProgress; break;
+                case NotificationKind.nkGenerateProgress: progress = GenerateProgress; break;
+                case NotificationKind.nkUploadProgress: progress = UploadProgress; break;
+                case NotificationKind.nkClearLinksProgress: progress = ClearLinksProgress; break;
+            }
+
+            if (progress != null)
+            {
+                ProgressEventArgs eProgressEvent = new ProgressEventArgs((Byte)(UInt32)e.Data);
+                progress(this, eProgressEvent);
+            }
+        }
+
         #region constructurs / destructor
 
         internal unsafe Project(ICoBrProject* project)
@@ -35,6 +56,15 @@ namespace Belrilor.BrickInterop.CanOpen
         public void LinkObject(UInt32 aProdNodeID, ObjectIndex aProdObj, UInt32 aConsNodeID, ObjectIndex aConsObj)
         {
             LinkObject(aProdNodeID, aProdObj, aConsNodeID, aConsObj, (Byte)255);
+        }
+
+        /// <summary>
+        /// Links the producer object of node aProdNodeID to the consumer object of node
+        /// aConsNodeID, with the PDO transmission type aTransmissionType.
+        /// </summary>
+        public unsafe void LinkObject(UInt32 aProdNodeID, ObjectIndex aProdObj, UInt32 aConsNodeID, ObjectIndex aConsObj, Byte aTransmissionType)
+        {
+            ErrorTranslator.HRESULTtoException(cProject->LinkObject(aProdNodeID, aProdObj, aConsNodeID, aConsObj, aTransmissionType));
         }
         #endregion
 
@@ -59,6 +89,60 @@ namespace Belrilor.BrickInterop.CanOpen
         /// Get the progress in percent.
         /// </summary>
         public event EventHandler<ProgressEventArgs> ClearLinksProgress;
+
+        /// <summary>
+        /// Gets the project's device catalog.
+        /// </summary>
+        public unsafe CatalogServer GetCatalog(CatalogKind aKind)
+        {
+            ICoBrCatalogServer* catalog;
+            ErrorTranslator.HRESULTtoException(cProject->GetCatalog(aKind, out catalog));
+            return new CatalogServer(catalog);
+        }
+
+        /// <summary>
+        /// Adds the node aNodeID to the project, made from the catalog device aDeviceCatalogKey.
+        /// </summary>
+        public unsafe Node AddNode(String aDeviceCatalogKey, UInt32 aNodeID, AddNodeRule aRule)
+        {
+            ICoBrNode* node;
+            ErrorTranslator.HRESULTtoException(cProject->AddNode(aDeviceCatalogKey, aNodeID, aRule, out node));
+            return new Node(node);
+        }
+
+        /// <summary>
+        /// Calculates the project's links.
+        /// </summary>
+        public unsafe ErrorList Calculate(CalculateRule aRule)
+        {
+            ICoBrErrorList* errors;
+            ErrorTranslator.HRESULTtoException(cProject->Calculate(aRule, mEventMap.GetNotification(), out errors));
+            return new ErrorList(errors);
+        }
+
+        /// <summary>
+        /// Generates the project's configuration; the project must be calculated first.
+        /// </summary>
+        public unsafe void Generate(GenerateRule aRule)
+        {
+            ErrorTranslator.HRESULTtoException(cProject->Generate(aRule, mEventMap.GetNotification()));
+        }
+
+        /// <summary>
+        /// Uploads the configuration to the devices.
+        /// </summary>
+        public unsafe void Upload(UploadRule aRule)
+        {
+            ErrorTranslator.HRESULTtoException(cProject->Upload(aRule, mEventMap.GetNotification()));
+        }
+
+        /// <summary>
+        /// Removes all links of the project.
+        /// </summary>
+        public unsafe void ClearLinks()
+        {
+            ErrorTranslator.HRESULTtoException(cProject->ClearLinks(mEventMap.GetNotification()));
+        }
 
         /// <summary>
         /// Callers get the raw pointer and must handle null once SetDisposed has been called.
@@ -90,6 +174,14 @@ namespace Belrilor.BrickInterop.CanOpen
         #endregion
 
         #region IDisposable Members
+
+        /// <summary>
+        /// Releases the project's Event; the native project stays, as it goes with its server.
+        /// </summary>
+        private void Cleanup()
+        {
+            mEventMap.Dispose();
+        }
 
         /// <summary>
         /// Nothing is done when disposing is false, so Cleanup runs only through Dispose().
