@@ -47,9 +47,10 @@ namespace Belrilor.BrickInterop.CanOpen
             }
 
             CatalogState catalog = ToolkitState.Of<CatalogState>(mState);
-            catalog.mDevices[Path.GetFileNameWithoutExtension(aFileName)] = objects.ToArray();
-            aDevice = ToolkitState.Create<ICoBrImportedDevice>(new ObjectListState(objects.ToArray()), catalog);
-            catalog.Progress(aNotifier, tagNotificationKind.nkAddDeviceProgress, objects.Count);
+            ObjectIndex[] device = objects.ToArray();
+            catalog.mDevices[Path.GetFileNameWithoutExtension(aFileName)] = device;
+            aDevice = ToolkitState.Create<ICoBrImportedDevice>(new ObjectListState(device), catalog);
+            catalog.Progress(aNotifier, tagNotificationKind.nkAddDeviceProgress, device.Length);
             return ToolkitState.S_OK;
         }
 

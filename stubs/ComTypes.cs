@@ -26,11 +26,6 @@ namespace Belrilor.BrickInterop.CanOpen
         /// Value when vt is VT_UI4.
         /// </summary>
         public UInt32 ulVal;
-
-        /// <summary>
-        /// Type tag of an unsigned 32-bit value.
-        /// </summary>
-        public const UInt16 VT_UI4 = 19;
     }
 
     /// <summary>
