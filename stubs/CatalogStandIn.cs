@@ -113,16 +113,18 @@ namespace Belrilor.BrickInterop.CanOpen
         /// </summary>
         internal Int32 GetObjectList(ObjectKind aKind, Notification* aNotifier, out ObjectIndex[] aObjects)
         {
-            aObjects = Array.FindAll(mObjects, o => Array.Exists(cAreas, a => (aKind & a.Kind) != 0 && o.dwMainIndex >= a.First && o.dwMainIndex <= a.Last));
+            aObjects = Array.FindAll(mObjects, o => Array.Exists(cAreas, a => (aKind & a.Kind) == a.Kind && o.dwMainIndex >= a.First && o.dwMainIndex <= a.Last));
             Progress(aNotifier, tagNotificationKind.nkGetObjectListProgress, aObjects.Length);
             return S_OK;
         }
 
         /// <summary>
-        /// The object areas of the ObjectKind values.
+        /// The object areas of the ObjectKind values. An area is selected when aKind holds all the bits
+        /// of its kind, so a combination of the four area kinds does not select okAll's 0000h..9FFFh.
         /// </summary>
         private static readonly (ObjectKind Kind, UInt16 First, UInt16 Last)[] cAreas =
         {
+            (ObjectKind.okAll, 0x0000, 0x9FFF),
             (ObjectKind.okCommunicationArea, 0x1000, 0x1FFF),
             (ObjectKind.okProfileArea, 0x2000, 0x3FFF),
             (ObjectKind.okNetworkVariableArea, 0x4000, 0x4FFF),

@@ -12,7 +12,7 @@ namespace Belrilor.BrickInterop.CanOpen.Tests
         {
             NetworkFixture.Object(0x1000), NetworkFixture.Object(0x1018, 0), NetworkFixture.Object(0x1018, 1),
             NetworkFixture.Object(0x1018, 2), NetworkFixture.Object(0x2000), NetworkFixture.Object(0x2001),
-            NetworkFixture.Object(0x5000),
+            NetworkFixture.Object(0x5000), NetworkFixture.Object(0x0005),
         };
 
         [Fact]
@@ -28,11 +28,12 @@ namespace Belrilor.BrickInterop.CanOpen.Tests
                 List<Byte> listed = new List<Byte>();
                 device.GetObjectListProgress += (sender, e) => listed.Add(e.Progress);
 
-                Assert.Equal(7, added.Count);
-                Assert.Equal(100, added[6]);
+                Assert.Equal(8, added.Count);
+                Assert.Equal(100, added[7]);
                 Assert.Equal(new[] { cAllObjects[0], cAllObjects[1], cAllObjects[2], cAllObjects[3] }, device.GetObjectList(ObjectKind.okCommunicationArea));
                 Assert.Equal(new Byte[] { 25, 50, 75, 100 }, listed);
                 Assert.Equal(cAllObjects, device.GetObjectList(ObjectKind.okAll));
+                Assert.Equal(cAllObjects[..7], device.GetObjectList(ObjectKind.okCommunicationArea | ObjectKind.okProfileArea | ObjectKind.okNetworkVariableArea | ObjectKind.okManufacturerArea));
                 Assert.Equal(new[] { cAllObjects[6] }, device.GetObjectList(ObjectKind.okManufacturerArea));
                 COMException error = Assert.Throws<COMException>(() => catalog.AddDevice(network.EdsFile + ".missing"));
                 Assert.Equal("File not found", error.Message);
@@ -73,7 +74,7 @@ namespace Belrilor.BrickInterop.CanOpen.Tests
                 nodes[0].Dispose();
                 Assert.Throws<ObjectDisposedException>(() => nodes[0].GetObjectList(ObjectKind.okAll));
                 Assert.Equal(cAllObjects, nodes[1].GetObjectList(ObjectKind.okAll));
-                Assert.Equal(100, second[6]);
+                Assert.Equal(100, second[7]);
             }
         }
     }

@@ -26,7 +26,7 @@ namespace Belrilor.BrickInterop.CanOpen.Tests
                 "[1000]", "ParameterName=Device type",
                 "[1018]", "SubNumber=3",
                 "[1018sub0]", "[1018sub1]", "[1018sub2]",
-                "[2000]", "[2001]", "[5000]"));
+                "[2000]", "[2001]", "[5000]", "[0005]"));
             Server = new ProjectServer();
             Project = Server.OpenProject(ProjectFile);
         }
