@@ -44,7 +44,15 @@ namespace Belrilor.BrickInterop.CanOpen.Example
                         project.GenerateProgress += Print("GenerateProgress");
                         project.UploadProgress += Print("UploadProgress");
                         project.ClearLinksProgress += Print("ClearLinksProgress");
-                        project.LinkObject(1, nodes[0].GetObjectList(ObjectKind.okProfileArea)[0], 2, nodes[1].GetObjectList(ObjectKind.okProfileArea)[0]);
+                        ObjectIndex[] producers = nodes[0].GetObjectList(ObjectKind.okProfileArea | ObjectKind.okManufacturerArea);
+                        if (producers.Length == 0)
+                        {
+                            Console.WriteLine("no object in 2000h-9FFFh to link");
+                        }
+                        else
+                        {
+                            project.LinkObject(1, producers[0], 2, nodes[1].GetObjectList(ObjectKind.okProfileArea | ObjectKind.okManufacturerArea)[0]);
+                        }
                         project.Calculate(CalculateRule.crAutomatic).Dispose();
                         project.Generate(GenerateRule.None);
                         project.Upload(UploadRule.urIncludeAll);
