@@ -221,7 +221,9 @@ namespace Belrilor.BrickInterop.CanOpen
                     break;
 
                 default:
-                    if ( (hresult & 0xF0000000) != 0x20000000)
+                    // Failures (negative) and plain error numbers throw; codes from 0x20000000 up are
+                    // successes that carry information, such as 0x6008832C or 0x40040201.
+                    if (hresult < 0x20000000)
                     {
                         throw new COMException(HRESULTtoMessage(hresult), hresult);
                     }

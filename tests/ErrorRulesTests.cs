@@ -20,6 +20,7 @@ namespace Belrilor.BrickInterop.CanOpen.Tests
             ErrorTranslator.HRESULTtoException(0);
             ErrorTranslator.HRESULTtoException(0x00030205);
             ErrorTranslator.HRESULTtoException(0x2008F34A);
+            ErrorTranslator.HRESULTtoException(0x6008832C);
 
             COMException error = Assert.Throws<COMException>(() => ErrorTranslator.HRESULTtoException(unchecked((Int32)0xA008F32B)));
             Assert.Equal("NodeID is out of range", error.Message);

@@ -24,8 +24,9 @@ namespace Belrilor.BrickInterop.CanOpen.Tests
                 Assert.Equal(new Byte[] { 50, 100 }, progress);
                 COMException unknown = Assert.Throws<COMException>(() => network.Project.LinkObject(1, NetworkFixture.Object(0x2000), 9, NetworkFixture.Object(0x2000)));
                 Assert.Equal("NodeID not found", unknown.Message);
-                COMException twice = Assert.Throws<COMException>(() => network.Project.LinkObject(1, NetworkFixture.Object(0x2000), 2, NetworkFixture.Object(0x2000)));
-                Assert.Equal("connection already exists", twice.Message);
+                network.Project.LinkObject(1, NetworkFixture.Object(0x2000), 2, NetworkFixture.Object(0x2000));
+                network.Project.Calculate(CalculateRule.crAutomatic);
+                Assert.Equal(new Byte[] { 50, 100, 50, 100 }, progress);
             }
         }
 
@@ -38,8 +39,7 @@ namespace Belrilor.BrickInterop.CanOpen.Tests
                 List<Byte> progress = new List<Byte>();
                 network.Project.GenerateProgress += (sender, e) => progress.Add(e.Progress);
 
-                COMException error = Assert.Throws<COMException>(() => network.Project.Generate(GenerateRule.None));
-                Assert.Equal("Project not yet ->Calculate()d", error.Message);
+                network.Project.Generate(GenerateRule.None);
                 network.Project.Calculate(CalculateRule.crAutomatic);
                 network.Project.Generate(GenerateRule.None);
 
@@ -73,13 +73,15 @@ namespace Belrilor.BrickInterop.CanOpen.Tests
                 network.Project.Calculate(CalculateRule.crAutomatic);
                 List<Byte> progress = new List<Byte>();
                 network.Project.ClearLinksProgress += (sender, e) => progress.Add(e.Progress);
+                network.Project.GenerateProgress += (sender, e) => progress.Add(e.Progress);
 
                 network.Project.ClearLinks();
+                network.Project.Generate(GenerateRule.None);
 
                 Assert.Equal(new Byte[] { 50, 100 }, progress);
-                Assert.Throws<COMException>(() => network.Project.Generate(GenerateRule.None));
                 network.Project.Calculate(CalculateRule.crAutomatic);
                 network.Project.Generate(GenerateRule.None);
+                Assert.Equal(new Byte[] { 50, 100, 50, 100 }, progress);
                 network.Project.LinkObject(1, NetworkFixture.Object(0x2000), 2, NetworkFixture.Object(0x2000));
             }
         }
