@@ -294,16 +294,16 @@ namespace Belrilor.BrickInterop.CanOpen
 			// Fixed 20-byte block that Notification.Create initializes in place, passed together
 			// with the address of GlobalCallback.
 			Notification* p = (Notification*)Marshal.AllocHGlobal(20);
-			Notification* tempNotificationField2 = null;
+			Notification* notification = null;
 			try
 			{
 				if(p != null)
 				{
-					tempNotificationField2 = Notification.Create(p, &GlobalCallback);
+					notification = Notification.Create(p, &GlobalCallback);
 				}
 				else
 				{
-					tempNotificationField2 = null;
+					notification = null;
 				}
 
 			}
@@ -312,16 +312,16 @@ namespace Belrilor.BrickInterop.CanOpen
 				// If no notification was produced, whether because Create returned null or threw,
 				// the block is freed here; on success it stays allocated and is kept in
 				// mNotification.
-				if(tempNotificationField2 == null)
+				if(notification == null)
 				{
 					Marshal.FreeHGlobal((IntPtr)p);
 				}
 			}
 
-			mNotification = tempNotificationField2;
+			mNotification = notification;
 			// If the notification is null here, the EventMapEntry built inside BindDelegate throws
 			// ArgumentNullException and the constructor fails.
-			BindDelegate(mManagedCallback, tempNotificationField2, parent);
+			BindDelegate(mManagedCallback, notification, parent);
 		}
 
 		public unsafe Notification* GetNotification()
