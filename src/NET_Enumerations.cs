@@ -35,7 +35,7 @@ namespace Belrilor.BrickInterop.CanOpen
         /// <summary>
         /// Convenience value to use all possible bits.
         /// </summary>
-        akAll = (Int32)~0,
+        akAll = ~0,
         /// <summary>
         /// Auto creation of PDOs.
         /// </summary>

@@ -55,7 +55,7 @@ namespace Belrilor.BrickInterop.CanOpen
         /// </summary>
         public void LinkObject(UInt32 aProdNodeID, ObjectIndex aProdObj, UInt32 aConsNodeID, ObjectIndex aConsObj)
         {
-            LinkObject(aProdNodeID, aProdObj, aConsNodeID, aConsObj, (Byte)255);
+            LinkObject(aProdNodeID, aProdObj, aConsNodeID, aConsObj, 255);
         }
 
         /// <summary>
