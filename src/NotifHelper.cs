@@ -254,8 +254,8 @@ namespace Belrilor.BrickInterop.CanOpen
 
 			if(entry != null)
 			{
-				// 19 is VT_UI4, the type the toolkit sends the progress in percent as.
-				Object data = (vParam.vt == 19) ? (Object)vParam.ulVal : null;
+				// The toolkit sends the progress in percent as VT_UI4.
+				Object data = (vParam.vt == (UInt16)VarEnum.VT_UI4) ? vParam.ulVal : null;
 				entry.ManagedCallback(entry.Parent, new NotificationEventArgs((NotificationKind)eNotificationKind, data));
 			}
 		}

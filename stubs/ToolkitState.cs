@@ -68,7 +68,7 @@ namespace Belrilor.BrickInterop.CanOpen
         internal void Progress(Notification* aNotifier, tagNotificationKind aKind, Int32 aCount)
         {
             tagVARIANT percent = new tagVARIANT();
-            percent.vt = 19; // VT_UI4
+            percent.vt = (UInt16)VarEnum.VT_UI4;
             for (Int32 i = 0; i < Math.Max(aCount, 1); i++)
             {
                 percent.ulVal = aCount == 0 ? 100u : (UInt32)((i + 1) * 100 / aCount);
