@@ -39,9 +39,9 @@ namespace Belrilor.BrickInterop.CanOpen
 
         #region constructurs / destructor
 
-        internal unsafe CatalogServer(ICoBrCatalogServer* CatalogServer)
+        internal unsafe CatalogServer(ICoBrCatalogServer* catalogServer)
         {
-            this.cCatalogServer = CatalogServer;
+            this.cCatalogServer = catalogServer;
             this.mEventMap = new Event(new EventHandler<NotificationEventArgs>(this.ProcessEvent), this);
         }
         #endregion

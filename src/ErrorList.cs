@@ -18,9 +18,9 @@ namespace Belrilor.BrickInterop.CanOpen
         /// Only stores the pointer; no notification registration is made, so there is no event map
         /// to release later.
         /// </summary>
-        internal unsafe ErrorList(ICoBrErrorList* ErrorList)
+        internal unsafe ErrorList(ICoBrErrorList* errorList)
         {
-            this.cErrorList = ErrorList;
+            this.cErrorList = errorList;
         }
         #endregion
 

@@ -77,9 +77,9 @@ namespace Belrilor.BrickInterop.CanOpen
         /// Creating the Event registers ProcessEvent in the shared map with this object as owner,
         /// so notifications for it reach this instance.
         /// </summary>
-        internal unsafe ImportedDevice(ICoBrImportedDevice* ImportedDevice)
+        internal unsafe ImportedDevice(ICoBrImportedDevice* importedDevice)
         {
-            this.cImportedDevice = ImportedDevice;
+            this.cImportedDevice = importedDevice;
             this.mEventMap = new Event(new EventHandler<NotificationEventArgs>(this.ProcessEvent), this);
         }
         #endregion

@@ -39,9 +39,9 @@ namespace Belrilor.BrickInterop.CanOpen
 
         #region constructurs / destructor
 
-        internal unsafe Node(ICoBrNode* Node)
+        internal unsafe Node(ICoBrNode* node)
         {
-            this.cNode = Node;
+            this.cNode = node;
             // The callback is bound to this instance, so each node raises its own
             // GetObjectListProgress.
             this.mEventMap = new Event(new EventHandler<NotificationEventArgs>(this.ProcessEvent), this);
